@@ -39,6 +39,7 @@ t "failed save keeps the row" [ "$(sql "select content from pagemaintenance wher
 t "failed save adds no record" [ "$(sql "select count(*) from operationaltransaction")" = "$n" ]
 t "failed save is logged" grep -q 'permission denied for table operationaltransaction' <(tail -c +$((size + 1)) src/App_Data/error.log)
 t "failed save still shows the page" grep -q 'id="btnADFAQ"' <<<"$R"
+t "failed save tells the user" grep -q "alert('保存失败')" <<<"$R"
 
 echo "$pass passed, $fail failed"
 [ $fail = 0 ]

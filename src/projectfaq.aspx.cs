@@ -135,9 +135,9 @@ public partial class Page_ProjectFAQ : System.Web.UI.Page
         }
         catch (Exception ex)
         {
-            // Failures are only logged: the user gets no error message, and the text box keeps the
-            // unsaved input, so the page can look saved when it is not.
+            // Failures are logged and reported to the user; the text box keeps the unsaved input.
             Logger.WriteErrorLog(ex);
+            ClientScript.RegisterStartupScript(GetType(), "SaveError", "alert('保存失败');", true);
         }
     }
 }
