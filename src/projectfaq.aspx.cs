@@ -24,8 +24,8 @@ public partial class Page_ProjectFAQ : System.Web.UI.Page
     private void BindInfo()
     {
         // Stored content uses "<br/>" as its line break; it is turned back into CRLF so the
-        // multi-line box shows real lines. Line 39 and the other handlers do the reverse, so both
-        // mappings must change together.
+        // multi-line box shows real lines. The click handlers do the reverse, so both mappings
+        // must change together.
         txtPROJECT_CREATE_EDIT_BASEINFO_FAQ.Text = pageDAL.GetModel("PROJECT_CREATE_EDIT_BASEINFO_FAQ").Content.Replace("<br/>", "\r\n");
         txtPROJECT_CREATE_EDIT_DESCRIPTION_FAQ.Text = pageDAL.GetModel("PROJECT_CREATE_EDIT_DESCRIPTION_FAQ").Content.Replace("<br/>", "\r\n");
         txtPROJECT_CREATE_EDIT_REWARD_FAQ.Text = pageDAL.GetModel("PROJECT_CREATE_EDIT_REWARD_FAQ").Content.Replace("<br/>", "\r\n");
